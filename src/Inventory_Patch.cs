@@ -20,14 +20,14 @@ public class Inventory_Patch
         {
             __instance.inventory.transform.rotation = PrevRotation;
 
-            // Yaw is compared in 0..360 degrees, so a gap that crosses 0 reads as close to 360
-            // rather than its short way round.
-            if (Math.Abs(Establishment.camRotation.eulerAngles.y - __instance.inventory.transform.eulerAngles.y) > Ylimit)
+            // The yaw gap is taken the short way round, in -180..180 degrees, so one that crosses 0
+            // stays small.
+            float gap = (Establishment.camRotation.eulerAngles.y - __instance.inventory.transform.eulerAngles.y + 540f) % 360f - 180f;
+            if (Math.Abs(gap) > Ylimit)
             {
                 // Turns the panel just enough to bring the gap back to Ylimit: camera 100, panel
                 // 40 gives 60 - 45 = 15.
-                Ychange = Establishment.camRotation.eulerAngles.y - __instance.inventory.transform.eulerAngles.y -
-                          Ylimit * Math.Sign(Establishment.camRotation.eulerAngles.y - __instance.inventory.transform.eulerAngles.y);
+                Ychange = gap - Ylimit * Math.Sign(gap);
             }
             else
             {
