@@ -4,6 +4,14 @@ using Xunit;
 
 public class FlipTests : GameTest
 {
+    /// <summary>A forward flip at speed 1 with the given degrees left.</summary>
+    static void FlipUnderWay(float degrees)
+    {
+        Establishment.FlipVector = new Vector3(8f, 0f, 0f);
+        Establishment.FlipSpeed = 1f;
+        Establishment.DegRemaining = degrees;
+    }
+
     [Fact]
     public void RunningJumpInTheAirTurnsAWholeTurn()
     {
@@ -82,9 +90,7 @@ public class FlipTests : GameTest
     [InlineData(219f, 579f, 2f)] // less: the jump adds its turn
     public void JumpWhileHangingAddsNothingPastTwoHundredTwentyDegrees(float queued, float degrees, float speed)
     {
-        Establishment.FlipVector = new Vector3(8f, 0f, 0f);
-        Establishment.FlipSpeed = 1f;
-        Establishment.DegRemaining = queued;
+        FlipUnderWay(queued);
         player.hanging = true;
 
         player.Jump();
@@ -96,9 +102,7 @@ public class FlipTests : GameTest
     [Fact]
     public void OnTheGroundMoreThanHalfATurnLeftIsFinishedTheShortWay()
     {
-        Establishment.FlipVector = new Vector3(8f, 0f, 0f);
-        Establishment.FlipSpeed = 1f;
-        Establishment.DegRemaining = 270f;
+        FlipUnderWay(270f);
         player.grounded = true;
 
         Frame();
@@ -113,9 +117,7 @@ public class FlipTests : GameTest
     [Fact]
     public void OnTheGroundTheLastStepIsClampedAndTheFlipEnds()
     {
-        Establishment.FlipVector = new Vector3(8f, 0f, 0f);
-        Establishment.FlipSpeed = 1f;
-        Establishment.DegRemaining = 3f;
+        FlipUnderWay(3f);
         player.grounded = true;
         player.camRoot.Rotate(357f, 0f, 0f);
 
