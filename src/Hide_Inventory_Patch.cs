@@ -8,13 +8,13 @@ public class Hide_Inventory_Patch
     public static void InventoryClosureValidityCheck(Inventory __instance)
     {
         // True when the camera faces within 75 degrees of the panel's forward.
-        bool flag = Vector3.Angle(
+        bool lookingAtPanel = Vector3.Angle(
             UnityEngine.Camera.main.transform.forward,
             __instance.inventory.forward) <= 75f;
 
         // The game's close stands only when the panel is looked at or the Inventory button is
         // pressed or released this frame; otherwise it is reopened.
-        if ((flag || InputManager.GetButton("Inventory").Down) || InputManager.GetButton("Inventory").Up)
+        if ((lookingAtPanel || InputManager.GetButton("Inventory").Down) || InputManager.GetButton("Inventory").Up)
         {
             return;
         }
